@@ -40,6 +40,7 @@ namespace EX_ValensDoctor
             this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
             this.toolStripLabel1 = new System.Windows.Forms.ToolStripLabel();
             this.ComSel = new System.Windows.Forms.ToolStripComboBox();
+            this.BN_DeviceInfo = new System.Windows.Forms.ToolStripButton();
             this.TX_Version = new System.Windows.Forms.Label();
             this.RX_Version = new System.Windows.Forms.Label();
             this.LINK = new System.Windows.Forms.Label();
@@ -269,7 +270,8 @@ namespace EX_ValensDoctor
             this.toolStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.toolStripSeparator1,
             this.toolStripLabel1,
-            this.ComSel});
+            this.ComSel,
+            this.BN_DeviceInfo});
             this.toolStrip1.Location = new System.Drawing.Point(0, 0);
             this.toolStrip1.Name = "toolStrip1";
             this.toolStrip1.Size = new System.Drawing.Size(797, 25);
@@ -293,6 +295,14 @@ namespace EX_ValensDoctor
             this.ComSel.Name = "ComSel";
             this.ComSel.Size = new System.Drawing.Size(121, 25);
             this.ComSel.DropDownClosed += new System.EventHandler(this.ComSel_DropDownClosed);
+            // 
+            // BN_DeviceInfo
+            // 
+            this.BN_DeviceInfo.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+            this.BN_DeviceInfo.Name = "BN_DeviceInfo";
+            this.BN_DeviceInfo.Size = new System.Drawing.Size(114, 22);
+            this.BN_DeviceInfo.Text = "Device information";
+            this.BN_DeviceInfo.Click += new System.EventHandler(this.BN_DeviceInfo_Click);
             // 
             // TX_Version
             // 
@@ -969,6 +979,7 @@ namespace EX_ValensDoctor
         private Timer ComPortDetect;
         private ToolStrip toolStrip1;
         private ToolStripComboBox ComSel;
+        private ToolStripButton BN_DeviceInfo;
         private ToolStripSeparator toolStripSeparator1;
         private Label TX_Version;
         private Label RX_Version;

@@ -269,7 +269,7 @@ namespace EX_ValensDoctor
             ulong CRC = 0x00000000;
             for (loop = 0; loop < len; loop++)
             {
-                CRC = table[(CRC >> 8 ^ Byte[loop])&0xFF] ^ (CRC << 8);
+                CRC = (table[(CRC >> 8 ^ Byte[loop])&0xFF] ^ (CRC << 8)) & 0xFFFF;
             }
             return CRC;
         }
@@ -284,7 +284,7 @@ namespace EX_ValensDoctor
         { 
             int p;
             int pOut;
-            byte[] temp = new byte[len*2];
+            byte[] temp = new byte[len*2 + 1];
              
             p = 0;
             pOut = 0;
@@ -1477,6 +1477,15 @@ namespace EX_ValensDoctor
 
         }
         
+        private void BN_DeviceInfo_Click(object sender, EventArgs e)
+        {
+            using (Insturction Info = new Insturction("Device Type:" + this.UpdateType.Text, this.m_DeviceVersion,
+                                                      this.Valensinfo[0].FirmwareVersion, this.Valensinfo[1].FirmwareVersion))
+            {
+                Info.ShowDialog(this);
+            }
+        }
+
         private void Abort_Click(object sender, EventArgs e)
         {
             byte a = 1;
