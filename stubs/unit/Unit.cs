@@ -161,7 +161,7 @@ namespace ValensUnit
         /// The 37-byte status reply: 0xAA, the TX side at 2, the RX side at 18, the unit type at
         /// 33 and its version as ASCII digits at 34.
         /// </summary>
-        public byte[] Status()
+        private byte[] Status()
         {
             byte[] Reply = new byte[37];
             Reply[0] = 0xAA;
