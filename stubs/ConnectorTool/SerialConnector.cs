@@ -21,7 +21,6 @@ namespace ConnectorTool
 
         public string PortName
         {
-            get { return m_Serial.PortName; }
             set { m_Serial.PortName = value; }
         }
 

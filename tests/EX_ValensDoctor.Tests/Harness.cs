@@ -39,12 +39,12 @@ namespace EX_ValensDoctor.Tests
             Application.SetCompatibleTextRenderingDefault(false);
         }
 
-        public Harness(bool TX = true)
+        public Harness()
         {
             Dir = Path.Combine(Path.GetTempPath(), "valens-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Dir);
             Environment.CurrentDirectory = Dir;
-            Unit = new Unit(TX, PortLink, Path.Combine(Dir, "unit.flash"));
+            Unit = new Unit(true, PortLink, Path.Combine(Dir, "unit.flash"));
             Unit.Start();
             Form = new ValensDoctor();
             Form.Show();
