@@ -19,9 +19,16 @@ namespace ConnectorTool
             m_Serial = Item;
         }
 
+        /// <summary>
+        /// Lets go of a port still held open, as one lost while polling is, before the new name.
+        /// </summary>
         public string PortName
         {
-            set { m_Serial.PortName = value; }
+            set
+            {
+                ClearSerialItem();
+                m_Serial.PortName = value;
+            }
         }
 
         /// <summary>

@@ -69,6 +69,12 @@ namespace EX_ValensDoctor.Tests
                 h.Unit.Stop();
                 Assert.Equal("Loss of COM port connection", h.Message(2));
                 Assert.Equal("Start", h.Text("TEST_BUTTON"));
+
+                // The unit back on the line, the next Start opens the port again.
+                h.Unit.Start();
+                h.Click("TEST_BUTTON");
+                Assert.Equal("Stop", h.Text("TEST_BUTTON"));
+                Assert.True(h.WaitFor(() => h.Text("UpdateType") == "TX"));
             }
         }
 
