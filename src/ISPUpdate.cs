@@ -175,6 +175,11 @@ namespace EX_ValensDoctor
                     }
 
                 }
+                if (!p.GetRollbackIsDone)
+                {
+                    FAIL_PROCESS("Get rollback firmware failed!");
+                    return;
+                }
 
                 // The file name has a leading backslash because it is appended directly to the
                 // working directory path.
@@ -523,8 +528,8 @@ namespace EX_ValensDoctor
             }
             //将Buffer转换成字符
             string recv1 = Encoding.Default.GetString(ReadData);
-            // Returns true even if none of the 10 attempts echoed 0x87.
-            return true;
+            // Fails when none of the 10 attempts echoed 0x87.
+            return i < 10;
         }
 
 
@@ -643,33 +648,40 @@ namespace EX_ValensDoctor
             byte[] SendData = new byte[2];
             int offset = 512 * index;
             SendData[0] = 0x85;
-            p.m_Port.SendData(SendData, 0, 1);
-            p.m_Port.ReadData(ReadData, 0, 1);
-
-            if (ReadData[0] != 0x85)
+            try
             {
-                return false;
+                p.m_Port.SendData(SendData, 0, 1);
+                p.m_Port.ReadData(ReadData, 0, 1);
+
+                if (ReadData[0] != 0x85)
+                {
+                    return false;
+                }
+
+
+                // Waits up to about 1 s (20 x 50 ms) for the full 513 bytes; it goes on to read even
+                // if they have not all arrived.
+                for (int i = 0; i < 20; i++)
+                {
+                    if (p.m_Port.GetReadBufferNum >= 513) break;
+                    Thread.Sleep(50);
+                }
+
+                if (p.m_Port.ReadData(ReadBuf, 0, 512) != 512)
+                {
+
+                    return false;
+                }
+
+
+                p.m_Port.ReadData(ReadData, 0, 1);
+
+                if (ReadData[0] != 0x5A)
+                {
+                    return false;
+                }
             }
-
-
-            // Waits up to about 1 s (20 x 50 ms) for the full 513 bytes; it goes on to read even
-            // if they have not all arrived.
-            for (int i = 0; i < 20; i++)
-            {
-                if (p.m_Port.GetReadBufferNum >= 513) break;
-                Thread.Sleep(50);
-            }
-
-            if (p.m_Port.ReadData(ReadBuf, 0, 512) != 512)
-            {
-
-                return false;
-            }
-
-
-            p.m_Port.ReadData(ReadData, 0, 1);
-
-            if (ReadData[0] != 0x5A)
+            catch
             {
                 return false;
             }

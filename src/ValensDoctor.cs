@@ -146,7 +146,7 @@ namespace EX_ValensDoctor
             // Each pass copies one record, from after its ':' up to the next ':', into pch with
             // pch[0] set to ':'. The layout is then ":LLAAAATT data CC", so pch[1..2] is the byte
             // count, pch[3..6] the address and pch[8] the low digit of the record type.
-            while (pass) // Erase ':'and '/n'.
+            while (q < MemLen) // Erase ':'and '/n'.
             {
                 pch[0] = ':';
                 i = 1;
@@ -990,7 +990,10 @@ namespace EX_ValensDoctor
             if (same < 8)
             {
                 Str = Encoding.Default.GetString(temp1);
-                Info += Str;
+                lock (this)
+                {
+                    Info += Str;
+                }
             }
         }
 
@@ -1042,7 +1045,10 @@ namespace EX_ValensDoctor
         private void BN_Clear_Click(object sender, EventArgs e)
         {
             this.Debug_Text.Text = "";
-            this.Info = "";
+            lock (this)
+            {
+                this.Info = "";
+            }
         }
 
         private void BN_Save_Log_Click(object sender, EventArgs e)
@@ -1052,8 +1058,7 @@ namespace EX_ValensDoctor
             if (openLogFile.ShowDialog() == DialogResult.OK && openLogFile.FileName != "")
             {
                 StreamWriter sw = new StreamWriter(openLogFile.OpenFile());
-                Info =  Info.Replace("\n", "\r\n");
-                sw.Write(Info);
+                sw.Write(Info.Replace("\r\n", "\n").Replace("\n", "\r\n"));
                 sw.Close();
             }
         }
@@ -1160,7 +1165,7 @@ namespace EX_ValensDoctor
             // record.
             if (m_pBuf[0] == ':')// Hex file has :
             {
-                for (int s = 0; s < 19; s++)
+                for (int s = 0; s < 19 && s + 9 < m_Len; s++)
                 {
                     checksize[s] = m_pBuf[s + 9];
                 }
@@ -1192,7 +1197,7 @@ namespace EX_ValensDoctor
             }
             else
             {
-                for (int s = 0; s < 19; s++)
+                for (int s = 0; s < 19 && s < m_Len; s++)
                 {
                     checksize[s] = m_pBuf[s];
                 }
@@ -1373,6 +1378,8 @@ namespace EX_ValensDoctor
                         if (!RollbackFirmwarefileLoadIn())// To rollback.
                         {
                             SetStatusInfo("Rollback firmware file load in failed");
+                            this.Panel_Debug.Enabled = true;
+                            this.TEST_BUTTON.Enabled = true;
                             return;
                         }
                         SetStartBn(false);
@@ -1394,6 +1401,8 @@ namespace EX_ValensDoctor
                         this.TEST_BUTTON.Enabled = true;
                         return;
                     }
+                    this.Panel_Debug.Enabled = true;
+                    this.TEST_BUTTON.Enabled = true;
                 }
                 else
                 {

@@ -34,6 +34,7 @@ namespace ValensUnit
         public byte[] Flash = new byte[0x10000];
 
         private int m_DropAfter = -1;
+        private int m_DropOn = 0x86;
         private bool m_Boot;
         private int m_Addr;
         private Process m_Line;
@@ -92,7 +93,7 @@ namespace ValensUnit
         }
 
         /// <summary>
-        /// set KEY VALUE..., log TEXT, drop N, start, stop. KEY is version, boot, or tx. or rx.
+        /// set KEY VALUE..., log TEXT, drop N [read], start, stop. KEY is version, boot, or tx. or rx.
         /// followed by link, 5v, hpd, tmds, length, ber, mse (four values), hdbt or chip.
         /// </summary>
         public void Command(string Line)
@@ -113,6 +114,7 @@ namespace ValensUnit
                     break;
                 case "drop":
                     m_DropAfter = int.Parse(Words[1]);
+                    m_DropOn = Words.Length > 2 && Words[2] == "read" ? 0x85 : 0x86;
                     break;
                 case "start":
                     Start();
@@ -225,6 +227,15 @@ namespace ValensUnit
                             Send(new byte[] { 0x84, Addr[0], Addr[1] });
                             break;
                         case 0x85:
+                            if (m_DropOn == 0x85 && m_DropAfter-- == 0)
+                            {
+                                // Echoes the read, then drops off the line before the block.
+                                Send(new byte[] { 0x85 });
+                                Thread.Sleep(200);
+                                Console.WriteLine("Dropped off the line; 'start' brings it back.");
+                                Stop();
+                                return;
+                            }
                             byte[] Block = new byte[514];
                             Block[0] = 0x85;
                             Array.Copy(Flash, m_Addr, Block, 1, 512);
@@ -232,7 +243,7 @@ namespace ValensUnit
                             Send(Block);
                             break;
                         case 0x86:
-                            if (m_DropAfter-- == 0)
+                            if (m_DropOn == 0x86 && m_DropAfter-- == 0)
                             {
                                 Console.WriteLine("Dropped off the line; 'start' brings it back.");
                                 Stop();

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.IO.Ports;
 using System.Linq;
 using System.Text;
 using System.Threading;
@@ -52,6 +53,20 @@ namespace EX_ValensDoctor.Tests
             Application.DoEvents();
         }
 
+        /// <summary>
+        /// Puts the unit back on the line a second after it has dropped off.
+        /// </summary>
+        static void Replug(Harness h)
+        {
+            new Thread(() =>
+            {
+                while (h.Unit.IsUp)
+                    Thread.Sleep(10);
+                Thread.Sleep(1000);
+                h.Unit.Start();
+            }).Start();
+        }
+
         string RollbackFile(Harness h)
         {
             return Path.Combine(h.Dir, "Rollback_TX.bin");
@@ -101,6 +116,12 @@ namespace EX_ValensDoctor.Tests
                 h.Unit.Flash[600] ^= 0xFF;
                 Run(h, Check.Verify);
                 Assert.Equal("Verify block2 failed!", h.Text("StatusInfo"));
+
+                // The port lost in the middle of a block read.
+                h.Unit.Command("drop 0 read");
+                Run(h, Check.Verify);
+                Assert.Equal("Verify block1 failed!", h.Text("StatusInfo"));
+                Assert.False(h.Get<SerialPort>("MyserialPort").IsOpen);
             }
         }
 
@@ -120,6 +141,15 @@ namespace EX_ValensDoctor.Tests
                 Choose(h, "fw.hex", Encoding.ASCII.GetBytes(Hex(h.Form.HEADER_TX, Bytes(512, 3))));
                 h.Click("Start");
                 Assert.Equal("Boot connect failed!", h.Text("StatusInfo"));
+
+                // A flash with no blank block gives no backup, and nothing is programmed.
+                h.Unit.Command("set boot 1");
+                byte[] Full = Bytes(h.Unit.Flash.Length, 5);
+                Array.Copy(Full, h.Unit.Flash, Full.Length);
+                h.Click("Start");
+                Assert.Equal("Get rollback firmware failed!", h.Text("StatusInfo"));
+                Assert.False(File.Exists(RollbackFile(h)));
+                Assert.Equal(Full, h.Unit.Flash);
             }
         }
 
@@ -159,6 +189,16 @@ namespace EX_ValensDoctor.Tests
                 Assert.Equal("Upgrade succeed", h.Text("StatusInfo"));
                 Assert.Equal(New, h.Unit.Flash.Take(512));
                 Assert.False(File.Exists(RollbackFile(h)));
+
+                // With no backup, a port lost while programming has nothing to roll back to.
+                h.Unit.Command("drop 0");
+                Replug(h);
+                h.Click("Start");
+                Assert.Equal("Loss of COM port connection", h.Message(0));
+                Assert.Equal("Rollback firmwre file not exist", h.Message(2));
+                Assert.Equal("Rollback firmware file load in failed", h.Text("StatusInfo"));
+                Assert.True(h.Get<Button>("TEST_BUTTON").Enabled);
+                Assert.True(h.Get<Panel>("Panel_Debug").Enabled);
             }
         }
 
@@ -171,14 +211,7 @@ namespace EX_ValensDoctor.Tests
                 Array.Copy(Old, h.Unit.Flash, 1024);
                 h.Unit.Command("drop 2");
                 Choose(h, "fw.hex", Encoding.ASCII.GetBytes(Hex(h.Form.HEADER_TX, Bytes(1536, 2))));
-                Thread Replug = new Thread(() =>
-                {
-                    while (h.Unit.IsUp)
-                        Thread.Sleep(10);
-                    Thread.Sleep(1000);
-                    h.Unit.Start();
-                });
-                Replug.Start();
+                Replug(h);
                 h.Click("Start");
                 Assert.Equal("Loss of COM port connection", h.Message(0));
                 Assert.StartsWith("An error occurred during the update processing!", h.Message(1));
@@ -203,6 +236,12 @@ namespace EX_ValensDoctor.Tests
                 Assert.Equal(new byte[] { 1, 2, 3, 4 }, Data.Skip(0x100).Take(4));
                 Assert.Equal(new byte[] { 0xAA, 0xBB, 0xFF }, Data.Skip(0x10).Take(3));
                 Assert.Equal(0xFF, Data[0]);
+
+                // A file cut short, with no end-of-file record, is refused.
+                Data = Encoding.ASCII.GetBytes(":0400000001020304F2\r\n");
+                Length = Data.Length;
+                h.Form.m_Len = Length;
+                Assert.False(h.Form.hexTobin(ref Data, ref Length));
             }
         }
     }
