@@ -130,7 +130,7 @@ namespace EX_ValensDoctor
             // as records are parsed.
             pHex = new char[DataLength + 1];
             MemLen =  DataLength; // Save the data length, for the limit of array.
-            System.Array.Copy(Data, pHex, (System.Int32)DataLength);
+            System.Array.Copy(Data, pHex, DataLength);
 
             //Clear the buf.
             for (int ii = 0; ii < m_Len; ii++)
@@ -560,15 +560,15 @@ namespace EX_ValensDoctor
                 Valensinfo[0].HPD = false;
 
             // The clock is sent big-endian. For example 0x01 0x2C gives 300.
-            Valensinfo[0].TMDS = (double)((FeedBack[10] + (FeedBack[9] << 8)));
+            Valensinfo[0].TMDS = FeedBack[10] + (FeedBack[9] << 8);
             Valensinfo[0].CableLength = FeedBack[11];
             Valensinfo[0].BER = FeedBack[12];
             // The pair quality byte is the magnitude of a negative dB value. For example 20 is
             // stored as -20 dB.
-            Valensinfo[0].CableQualityA = ((-FeedBack[13]));
-            Valensinfo[0].CableQualityB = ((-FeedBack[14]));
-            Valensinfo[0].CableQualityC = ((-FeedBack[15]));
-            Valensinfo[0].CableQualityD = ((-FeedBack[16]));
+            Valensinfo[0].CableQualityA = -FeedBack[13];
+            Valensinfo[0].CableQualityB = -FeedBack[14];
+            Valensinfo[0].CableQualityC = -FeedBack[15];
+            Valensinfo[0].CableQualityD = -FeedBack[16];
            
             Valensinfo[1].Ver = FeedBack[18];
             HDBTVersion[0] = (byte)((FeedBack[19] & 0xF0) >> 4);
@@ -594,13 +594,13 @@ namespace EX_ValensDoctor
             else
                 Valensinfo[1].HPD = false;
 
-            Valensinfo[1].TMDS = (double)((FeedBack[26] + (FeedBack[25] << 8)));
+            Valensinfo[1].TMDS = FeedBack[26] + (FeedBack[25] << 8);
             Valensinfo[1].CableLength = FeedBack[27];
             Valensinfo[1].BER = FeedBack[28];
-            Valensinfo[1].CableQualityA = ((-FeedBack[29]));
-            Valensinfo[1].CableQualityB = ((-FeedBack[30]));
-            Valensinfo[1].CableQualityC = ((-FeedBack[31]));
-            Valensinfo[1].CableQualityD = ((-FeedBack[32]));
+            Valensinfo[1].CableQualityA = -FeedBack[29];
+            Valensinfo[1].CableQualityB = -FeedBack[30];
+            Valensinfo[1].CableQualityC = -FeedBack[31];
+            Valensinfo[1].CableQualityD = -FeedBack[32];
                         
             if (FeedBack[33] == 1)
                 m_DeviceType = true;
@@ -1229,7 +1229,7 @@ namespace EX_ValensDoctor
                 leninlen = m_Len;
                 m_Len += 512;
                 if (m_Len % 512 != 0)
-                    m_Len = ((int)m_Len / 512 + 1) * 512;
+                    m_Len = (m_Len / 512 + 1) * 512;
                 m_pBuf_Analysis = new byte[m_Len];
                 for (int i = 0; i < m_Len; i++)
                 {
