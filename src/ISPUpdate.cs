@@ -136,8 +136,7 @@ namespace EX_ValensDoctor
                         string FileType;
                         if (p.FirmwareFIleType) FileType = "AT-HDR-EX-70-2PS-TX";
                         else FileType = "AT-HDR-EX-70-2PS-RX";
-                        byte[] ByteFileType = new byte[20];
-                        ByteFileType = System.Text.Encoding.ASCII.GetBytes(FileType);
+                        byte[] ByteFileType = System.Text.Encoding.ASCII.GetBytes(FileType);
 
                         // The backup file is a 19-byte ASCII type tag followed by the data, e.g. 3
                         // blocks give 19 + 1536 = 1555 bytes.
@@ -147,7 +146,6 @@ namespace EX_ValensDoctor
 
                       
                         
-                        p.RollbackFirmwareBuffer = null;
                         p.RollbackFirmwareBuffer = new byte[p.RollbackFileLength];
                         // Only the first 19 characters of the tag are copied into the header.
                         Array.Copy(ByteFileType, p.RollbackFirmwareBuffer, 19);
@@ -190,20 +188,14 @@ namespace EX_ValensDoctor
                 string FilePath = System.Environment.CurrentDirectory;
                 FilePath += p.Rollback_FileName;
                 // FileMode.Create overwrites any earlier backup for the same TX/RX type.
-                FileStream FileStream = new FileStream(FilePath, FileMode.Create);
-                BinaryWriter BinaryWriter = new BinaryWriter(FileStream);
-                try
+                using (FileStream FileStream = new FileStream(FilePath, FileMode.Create))
                 {
+                    BinaryWriter BinaryWriter = new BinaryWriter(FileStream);
                     //开始写入
                     BinaryWriter.Write(p.RollbackFirmwareBuffer);
                     //关闭此文件
                     BinaryWriter.Close();
                     FileStream.Close();
-                }
-                finally
-                {
-                    if (FileStream != null)
-                        ((IDisposable)FileStream).Dispose();
                 }
                
                 
@@ -526,8 +518,6 @@ namespace EX_ValensDoctor
 
                 }
             }
-            //将Buffer转换成字符
-            string recv1 = Encoding.Default.GetString(ReadData);
             // Fails when none of the 10 attempts echoed 0x87.
             return i < 10;
         }

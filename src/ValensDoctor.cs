@@ -114,7 +114,6 @@ namespace EX_ValensDoctor
         /// </summary>
         public bool hexTobin(ref byte[] Data , ref long DataLength)
         {
-            bool pass = true;
             int Count = 0;
             int Istart = 0;
             int p = 0;
@@ -217,7 +216,7 @@ namespace EX_ValensDoctor
                 }
                 else if (pch[8] == '1') // TT = '01'  End of file
                 {
-                    return pass; // Finish the analysis of file.  
+                    return true; // Finish the analysis of file.  
                 }
             }
             return false;
@@ -327,7 +326,6 @@ namespace EX_ValensDoctor
                         m_pBuf = null;
 
                     BinaryReader br = new BinaryReader(Stream);
-                    m_pBuf = new byte[m_Len];
                     m_pBuf = br.ReadBytes((int)m_Len);
                     Stream.Close();
                 }
@@ -1037,8 +1035,7 @@ namespace EX_ValensDoctor
 
         private void Debug_Text_TextChanged(object sender, EventArgs e)
         {
-            string Temp = this.Debug_Text.Text;
-            this.Debug_Text.SelectionStart = Temp.Length;
+            this.Debug_Text.SelectionStart = this.Debug_Text.Text.Length;
             this.Debug_Text.ScrollToCaret();
         }
 
@@ -1150,7 +1147,6 @@ namespace EX_ValensDoctor
                     m_pBuf = null;
 
                 BinaryReader br = new BinaryReader(Stream);
-                m_pBuf = new byte[m_Len];
                 m_pBuf = br.ReadBytes((int)m_Len);
                 Stream.Close();
             }
