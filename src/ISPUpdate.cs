@@ -134,8 +134,8 @@ namespace EX_ValensDoctor
                     else if (ReadAckFrame == 2)  //原程序等于FF时停止读取
                     {
                         string FileType;
-                        if (p.FirmwareFIleType) FileType = "AT-HDR-EX-70-2PS-TX";
-                        else FileType = "AT-HDR-EX-70-2PS-RX";
+                        if (p.FirmwareFIleType) FileType = p.HEADER_TX;
+                        else FileType = p.HEADER_RX;
                         byte[] ByteFileType = System.Text.Encoding.ASCII.GetBytes(FileType);
 
                         // The backup file is a 19-byte ASCII type tag followed by the data, e.g. 3
