@@ -695,7 +695,7 @@ namespace EX_ValensDoctor
         private byte GetRollbackFirmware(int index)
         {
 
-            uint num = 0;
+            uint BlankCount = 0;
 
             byte[] ReadData = new byte[2];
             byte[] SendData = new byte[2];
@@ -742,10 +742,10 @@ namespace EX_ValensDoctor
 
                 for (i = 0; i < 512; i++)
                 {
-                    if (ReadBuf[i] == 255) num++;
+                    if (ReadBuf[i] == 255) BlankCount++;
                 }
 
-                if (num == 512)
+                if (BlankCount == 512)
                 {
 
                     return 2;

@@ -114,8 +114,8 @@ namespace EX_ValensDoctor
         /// </summary>
         public bool hexTobin(ref byte[] Data , ref long DataLength)
         {
-            int Count = 0;
-            int Istart = 0;
+            int BaseAddr = 0;
+            int ByteCount = 0;
             int p = 0;
 
             char[] pch = new char[255];
@@ -160,7 +160,7 @@ namespace EX_ValensDoctor
                 q++;
 
                 // Data record. For example ":10010000..." gives count 0x10 and address 0x0100, and
-                // its 16 bytes land at Count + 0x0100.
+                // its 16 bytes land at BaseAddr + 0x0100.
                 if (pch[8] == '0') // TT = '00' 
                 {
                     str = str + pch[3];
@@ -181,21 +181,21 @@ namespace EX_ValensDoctor
                         str += pch[1];
                         str += pch[2];
 
-                        Istart = Convert.ToInt32(str, 16);
+                        ByteCount = Convert.ToInt32(str, 16);
                         int a = 0;
                         int b = 0;
-                        for (; b < Istart; b++)
+                        for (; b < ByteCount; b++)
                         {
                             str = "";
                             str += pch[9 + a++];
                             str += pch[9 + a++];
-                            Data[p + Count + b] = Convert.ToByte(Convert.ToInt32(str, 16));
+                            Data[p + BaseAddr + b] = Convert.ToByte(Convert.ToInt32(str, 16));
                         }
 
                         // Tracks the highest address written, so trailing 0xFF padding beyond the
                         // last record is not counted.
-                        if (p + Count + b > DataLength)
-                            DataLength = p + Count + b;
+                        if (p + BaseAddr + b > DataLength)
+                            DataLength = p + BaseAddr + b;
                     }
                 }
                 else if (pch[8] == '4') // TT = '04' 
@@ -204,7 +204,7 @@ namespace EX_ValensDoctor
                     str = str + pch[10];
                     str = str + pch[11];
                     str = str + pch[12];
-                    Count = Convert.ToInt32(str, 16) << 16;
+                    BaseAddr = Convert.ToInt32(str, 16) << 16;
                 }
                 else if (pch[8] == '2') // TT = '02'  
                 {
@@ -212,7 +212,7 @@ namespace EX_ValensDoctor
                     str = str + pch[10];
                     str = str + pch[11];
                     str = str + pch[12];
-                    Count = Convert.ToInt32(str, 16) << 4;
+                    BaseAddr = Convert.ToInt32(str, 16) << 4;
                 }
                 else if (pch[8] == '1') // TT = '01'  End of file
                 {
@@ -305,8 +305,8 @@ namespace EX_ValensDoctor
         /// </summary>
         private bool RollbackFirmwarefileLoadIn()
         {
-            long leninlen = 0;
-            byte[] checksize = new byte[19];
+            long ImageLen = 0;
+            byte[] HeaderBytes = new byte[19];
              
              // The leading backslash is needed because the name is appended directly to the
              // directory path.
@@ -315,11 +315,11 @@ namespace EX_ValensDoctor
              else
                  Rollback_FileName = @"\Rollback_RX.bin";
              
-            string Apppath = System.Environment.CurrentDirectory;
-            Apppath += Rollback_FileName;
+            string FilePath = System.Environment.CurrentDirectory;
+            FilePath += Rollback_FileName;
             try
             {
-                using (FileStream Stream = new FileStream(Apppath, FileMode.Open))
+                using (FileStream Stream = new FileStream(FilePath, FileMode.Open))
                 {
                     m_Len = Stream.Length;
                     if (m_pBuf != null)
@@ -334,9 +334,9 @@ namespace EX_ValensDoctor
                 // minimum file length this loop relies on.
                 for (int s = 0; s < 19; s++)
                 {
-                    checksize[s] = m_pBuf[s];
+                    HeaderBytes[s] = m_pBuf[s];
                 }
-                string Header = Encoding.Default.GetString(checksize);
+                string Header = Encoding.Default.GetString(HeaderBytes);
                 if (!(Header == HEADER_TX || Header == HEADER_RX))
                 {
                     m_pBuf = null;
@@ -352,7 +352,7 @@ namespace EX_ValensDoctor
                 // length grows by 512 - 19 = 493. The file is accepted only if the result is a
                 // whole number of 512-byte blocks. For example a 19 + 4096 byte file gives 4608 =
                 // 9 × 512.
-                leninlen = m_Len - 19;
+                ImageLen = m_Len - 19;
                 m_Len += 493;
                 if (m_Len % 512 != 0)
                 {
@@ -365,7 +365,7 @@ namespace EX_ValensDoctor
                 {
                     m_pBuf_Analysis[g] = 0xFF;
                 }
-                System.Array.Copy(m_pBuf, 19, m_pBuf_Analysis, 0, leninlen);
+                System.Array.Copy(m_pBuf, 19, m_pBuf_Analysis, 0, ImageLen);
                 return true;
             }
             catch
@@ -896,35 +896,35 @@ namespace EX_ValensDoctor
         /// </summary>
         private void SerialComDetect()//Auto detect com port 
         {
-            bool mark = true;
-            object[] Temp_Group = SerialPort.GetPortNames();
-            if (Group_Port.Length == Temp_Group.Length)
+            bool SelectedCOMGone = true;
+            object[] New_Group_Port = SerialPort.GetPortNames();
+            if (Group_Port.Length == New_Group_Port.Length)
                 return;
             ComSel.Items.Clear();
 
 
             if (!String.IsNullOrEmpty(SelectedCOM))
             {
-                for (int i = 0; i < Temp_Group.Length; i++)
+                for (int i = 0; i < New_Group_Port.Length; i++)
                 {
-                    if (SelectedCOM == (string)Temp_Group[i])
-                        mark = false;
+                    if (SelectedCOM == (string)New_Group_Port[i])
+                        SelectedCOMGone = false;
                 }
                 // The unit type label is reset when the previously chosen port has disappeared.
-                if (mark)
+                if (SelectedCOMGone)
                     UpdateType.Text = "Unknown";
 
             }
 
-            if (Temp_Group.Length == 0)
+            if (New_Group_Port.Length == 0)
             {
-                Group_Port = Temp_Group;
+                Group_Port = New_Group_Port;
                 ComSel.Text = "";
                 ComSel.SelectedIndex = -1;
                 return;
             }
-            ComSel.Items.AddRange(Temp_Group);
-            Group_Port = Temp_Group;
+            ComSel.Items.AddRange(New_Group_Port);
+            Group_Port = New_Group_Port;
             if (ComSel.Items.Count != 0)
             {
                 this.ComSel.SelectedIndex = 0;
@@ -946,17 +946,17 @@ namespace EX_ValensDoctor
             if (!DebugFlag)
                 return;
             string Str = "";
-            byte temp = 0;
+            byte RunByte = 0;
             int same = 0;
             // A short pause lets more of a burst arrive before it is read.
             Thread.Sleep(3);
-            byte[] temp1;
+            byte[] RecvData;
             int Num;
             try
             {
                 Num = this.m_Port.GetReadBufferNum;
-                temp1 = new byte[Num];
-                this.m_Port.ReadData(temp1, 0, Num);
+                RecvData = new byte[Num];
+                this.m_Port.ReadData(RecvData, 0, Num);
             }
             catch
             {
@@ -969,15 +969,15 @@ namespace EX_ValensDoctor
             {
                 if (same == 0)
                 {
-                    temp = temp1[i];
+                    RunByte = RecvData[i];
                     same++;
                 }
                 else
                 {
-                    if (temp1[i] == '-')
+                    if (RecvData[i] == '-')
                         continue;
 
-                    if (temp == temp1[i])
+                    if (RunByte == RecvData[i])
                         same++;
                     else
                         same = 0;
@@ -987,7 +987,7 @@ namespace EX_ValensDoctor
             }
             if (same < 8)
             {
-                Str = Encoding.Default.GetString(temp1);
+                Str = Encoding.Default.GetString(RecvData);
                 lock (this)
                 {
                     Info += Str;
@@ -1131,8 +1131,8 @@ namespace EX_ValensDoctor
         /// </summary>
         private void Start_Click(object sender, EventArgs e)
         {
-            long leninlen = 0;
-            byte[] checksize = new byte[19];
+            long ImageLen = 0;
+            byte[] HeaderBytes = new byte[19];
             
             if (String.IsNullOrEmpty(FilePath_L.Text))
             {
@@ -1163,9 +1163,9 @@ namespace EX_ValensDoctor
             {
                 for (int s = 0; s < 19 && s + 9 < m_Len; s++)
                 {
-                    checksize[s] = m_pBuf[s + 9];
+                    HeaderBytes[s] = m_pBuf[s + 9];
                 }
-                string Header = Encoding.Default.GetString(checksize);
+                string Header = Encoding.Default.GetString(HeaderBytes);
                 if (!(Header == HEADER_TX || Header == HEADER_RX))
                 {
                     m_pBuf = null;
@@ -1195,9 +1195,9 @@ namespace EX_ValensDoctor
             {
                 for (int s = 0; s < 19 && s < m_Len; s++)
                 {
-                    checksize[s] = m_pBuf[s];
+                    HeaderBytes[s] = m_pBuf[s];
                 }
-                string Header = Encoding.Default.GetString(checksize);
+                string Header = Encoding.Default.GetString(HeaderBytes);
                 if (!(Header == HEADER_TX || Header == HEADER_RX))
                 {
                     m_pBuf = null;
@@ -1222,7 +1222,7 @@ namespace EX_ValensDoctor
             {
                 // The HEX image gets at least 512 bytes of 0xFF padding and is rounded up to whole
                 // 512-byte blocks. For example 1000 bytes gives 1512, rounded up to 1536.
-                leninlen = m_Len;
+                ImageLen = m_Len;
                 m_Len += 512;
                 if (m_Len % 512 != 0)
                     m_Len = (m_Len / 512 + 1) * 512;
@@ -1231,11 +1231,11 @@ namespace EX_ValensDoctor
                 {
                     m_pBuf_Analysis[i] = 0xFF;
                 }
-                System.Array.Copy(m_pBuf, m_pBuf_Analysis, leninlen);
+                System.Array.Copy(m_pBuf, m_pBuf_Analysis, ImageLen);
             }
             else
             {
-                leninlen = m_Len - 19;
+                ImageLen = m_Len - 19;
                 m_Len += 493;
                 if (m_Len % 512 != 0)
                 {
@@ -1247,7 +1247,7 @@ namespace EX_ValensDoctor
                 {
                     m_pBuf_Analysis[i] = 0xFF;
                 }
-                System.Array.Copy(m_pBuf, 19, m_pBuf_Analysis, 0, leninlen);
+                System.Array.Copy(m_pBuf, 19, m_pBuf_Analysis, 0, ImageLen);
             }
             if (ROLLBACK_Flag)
             {
@@ -1322,9 +1322,9 @@ namespace EX_ValensDoctor
             AbortFlag = false;
             ErrorOccur_Index = 0;
             GetRollbackIsDone = false;
-            ISPUpdate Temp_1 = new ISPUpdate();
-            Temp_1.p = this;
-            Thread thread = new Thread(Temp_1.Excute);
+            ISPUpdate Updater = new ISPUpdate();
+            Updater.p = this;
+            Thread thread = new Thread(Updater.Excute);
             thread.Start();
 
             // The handler waits here until the update ends, pumping messages so the UI keeps
@@ -1384,11 +1384,11 @@ namespace EX_ValensDoctor
                         // Gives the unit time to settle after the port returns, before the
                         // rollback starts.
                         Thread.Sleep(1000);
-                        ISPUpdate Temp = new ISPUpdate();
-                        Temp.p = this;
-                        Thread m_thread = new Thread(Temp.Rollback);
-                        m_thread.Start();
-                        while (m_thread.IsAlive)
+                        ISPUpdate RollbackUpdater = new ISPUpdate();
+                        RollbackUpdater.p = this;
+                        Thread RollbackThread = new Thread(RollbackUpdater.Rollback);
+                        RollbackThread.Start();
+                        while (RollbackThread.IsAlive)
                         {
                             Application.DoEvents();
                         }
@@ -1423,10 +1423,10 @@ namespace EX_ValensDoctor
 
         private void DropFilePanel_DragDrop(object sender, DragEventArgs e)
         {
-            string[] ss = (string[])e.Data.GetData(DataFormats.FileDrop);
+            string[] Files = (string[])e.Data.GetData(DataFormats.FileDrop);
             string FileName;
             string extension;
-            foreach (string s in ss)
+            foreach (string s in Files)
             {
                 extension = Path.GetExtension(s);
                 FileName = Path.GetFileName(s);
